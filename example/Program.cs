@@ -140,7 +140,7 @@ public static class Program
 		{
 			Console.WriteLine("text " + text.gameObject.name + ": " + text.text);
 		}
-		foreach (Image bar in Object.FindObjectsOfType<Image>().Where(i => i.enabled && i.gameObject.name.EndsWith("Bar")))
+		foreach (Image bar in Object.FindObjectsOfType<Image>().Where(i => i.enabled && i.gameObject.name.Contains("Bar")))
 		{
 			Console.WriteLine("bar " + bar.gameObject.name + ": " + Math.Round(bar.fillAmount * 100) + "%");
 		}

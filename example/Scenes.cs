@@ -13,6 +13,7 @@ public static class Scenes
 	{
 		FrameLoop.scenes["MainMenu"] = MainMenu;
 		FrameLoop.scenes["LevelSelection"] = LevelSelection;
+		FrameLoop.scenes["Police_Dog_City 2"] = PoliceDogCity;
 	}
 
 	static GameObject Make(string name, GameObject parent = null, bool active = true)
@@ -30,11 +31,15 @@ public static class Scenes
 		return button;
 	}
 
-	// What every scene holds: a camera, the SoundManager with both sources and a blank clip named
-	// for each cue, and the ads manager.
-	static void Common(string camera)
+	static Text MakeText(string name, GameObject parent)
 	{
-		Make(camera).AddComponent<Camera>();
+		return Make(name, parent).AddComponent<Text>();
+	}
+
+	// What every scene holds: the SoundManager with both sources and a blank clip named for each
+	// cue, and the ads manager.
+	static void Common()
+	{
 		SoundManager sounds = Make("SoundManager").AddComponent<SoundManager>();
 		sounds.soundSource = sounds.gameObject.AddComponent<AudioSource>();
 		sounds.musicSource = Make("Music", sounds.gameObject).AddComponent<AudioSource>();
@@ -62,7 +67,8 @@ public static class Scenes
 		MakeButton("Trucks", canvas, menu.Trucks);
 		MakeButton("MoreApps", canvas, menu.moreApps);
 		MakeButton("RateUs", canvas, menu.RateUs);
-		Common("Main Camera");
+		Make("Main Camera").AddComponent<Camera>();
+		Common();
 	}
 
 	static void LevelSelection()
@@ -84,6 +90,329 @@ public static class Scenes
 		levels.playButton = MakeButton("Play", canvas, levels.playuttonlicked).gameObject;
 		MakeButton("Home", canvas, levels.Home);
 		levels.Loading = Loading(canvas);
-		Common("Main Camera");
+		Make("Main Camera").AddComponent<Camera>();
+		Common();
+	}
+
+	// The shared parts of Police_Dog_City 2 that the levels' scripts point at.
+	static GamePlay game;
+	static RCC_Demo rcc;
+	static GameObject hud, fader, fadePanel, miniMap, carCamera, carControls, dialoguePanel, gameCanvas;
+	static GameObject dogData, dog, dogCamera, dogControls, fpsMain, fpsCanvas, npcManager, skip, objectiveDialog;
+	static Text objectiveText, speaker, line;
+	static Image portrait;
+
+	static void PoliceDogCity()
+	{
+		hud = Make("HUD");
+		game = Make("GamePlay").AddComponent<GamePlay>();
+		rcc = Make("RCC_Demo").AddComponent<RCC_Demo>();
+		game.rccDemoScript = rcc.gameObject;
+		game.vehicles = new[] { Vehicle("Car"), Vehicle("Truck") };
+		rcc.vehicles = Array.ConvertAll(game.vehicles, vehicle => vehicle.GetComponent<RCC_CarControllerV3>());
+		game.dummyPoliceCars = new[] { Make("Dummy Police Car", null, false) };
+		game.dummyPoliceTrucks = new[] { Make("Dummy Police Truck", null, false) };
+		game.levelWiseSpawnPoints = new GameObject[5];
+		game.sequenceWiseLevels = new GameObject[5];
+		game.levelWiseCutscenes = new GameObject[5];
+		for (int i = 0; i < 5; i++)
+		{
+			game.levelWiseSpawnPoints[i] = At(Make("Spawn" + (i + 1)), 100 * (i + 1), 0);
+			game.levelWiseSpawnPoints[i].transform.rotation = Quaternion.LookRotation(new Vector3(1, 0, i));
+			game.sequenceWiseLevels[i] = Make("Level" + (i + 1), null, false);
+			game.levelWiseCutscenes[i] = Make("Cutscene" + (i + 1), null, false);
+		}
+		game.sequenceWiseObjectives = new[]
+		{
+			"Chase the robber's car and stop him.",
+			"Drive to the house that was robbed and park in the marked spot.",
+			"Drive to the docks and park in the marked spot.",
+			"Drive to the bank and park in the marked spot.",
+			"Drive to the parking lot and park in the marked spot.",
+		};
+		game.levelWiseTime = new[] { 90, 125, 300, 300, 300 };
+		game.toSkip = new GameObject[0];
+
+		objectiveDialog = game.objectiveDialog = Make("ObjectiveDialog", hud, false);
+		objectiveText = game.objectiveTextUI = MakeText("ObjectiveText", objectiveDialog);
+		MakeButton("OK", objectiveDialog, game.OkButtonClick);
+		game.levelCompletePanel = Make("LevelComplete", hud, false);
+		MakeButton("Next", game.levelCompletePanel, game.NextButtonClick);
+		MakeButton("Restart", game.levelCompletePanel, game.RestartButtonClick);
+		MakeButton("Home", game.levelCompletePanel, game.HomeButtonClick);
+		game.levelFailPanel = Make("LevelFail", hud, false);
+		MakeButton("FailRestart", game.levelFailPanel, game.RestartButtonClick);
+		MakeButton("FailHome", game.levelFailPanel, game.HomeButtonClick);
+		game.pausePanel = Make("PausePanel", hud, false);
+		MakeButton("Resume", game.pausePanel, game.ResumeButtonListener);
+		MakeButton("PauseHome", game.pausePanel, game.HomeButtonClick);
+		MakeButton("Pause", hud, game.PauseButtonListener);
+		skip = game.skipBtn = MakeButton("Skip", hud, game.SkipButtonListener, false).gameObject;
+
+		carControls = Make("CarControls", hud, false);
+		game.timeText = MakeText("Time", carControls);
+		game.timeShadeText = MakeText("TimeShade", carControls);
+		dogControls = Make("DogControls", hud, false);
+		game.timeText1 = MakeText("Time1", dogControls);
+		game.timeShadeText1 = MakeText("TimeShade1", dogControls);
+		fpsCanvas = Make("FpsCanvas", hud, false);
+		game.timeText2 = MakeText("Time2", fpsCanvas);
+		game.timeShadeText2 = MakeText("TimeShade2", fpsCanvas);
+
+		fadePanel = Make("FadePanel", hud);
+		fadePanel.AddComponent<Image>().color = new Color(0f, 0f, 0f, 1f);
+		fader = Make("Fader");
+		fader.AddComponent<FadingSript>().fadePanel = fadePanel;
+		miniMap = Make("MiniMap", hud);
+		miniMap.AddComponent<MapCanvasController>();
+		carCamera = Make("RCC Camera", null, false);
+		carCamera.AddComponent<Camera>();
+		carCamera.AddComponent<RCC_Camera>();
+		dialoguePanel = Make("DialoguePanel", hud, false);
+		portrait = Make("Portrait", dialoguePanel).AddComponent<Image>();
+		speaker = MakeText("Speaker", dialoguePanel);
+		line = MakeText("Line", dialoguePanel);
+		gameCanvas = Make("GameCanvas", null, false);
+
+		// The dog rig: the handler follows the dog, whose LookPoint he faces.
+		dogData = Make("DogData", null, false);
+		FollowDog handler = Make("Police man", dogData).AddComponent<FollowDog>();
+		handler.gameObject.AddComponent<Animator>();
+		dog = Make("Dog", dogData);
+		dog.tag = "Dog";
+		dog.AddComponent<Collider>();
+		dog.AddComponent<Animator>();
+		dog.AddComponent<SWS.splineMove>().waypoints = new Transform[0];
+		handler.defaultPolicemanPosition = At(Make("PolicemanPosition", dog), -1, 0);
+		At(Make("LookPoint", dog), 0, 2);
+		handler.target = dog;
+		handler.maxDistance = 2f;
+		handler.minDistance = 0.5f;
+		dogCamera = Make("Main Camera", dogData);
+		dogCamera.AddComponent<Camera>();
+
+		// The on-foot rig: the player's body first, the weapons fourth.
+		fpsMain = Make("fpsMain", null, false);
+		Make("Player Body", fpsMain);
+		Make("FPS Camera", fpsMain).AddComponent<Camera>();
+		Make("Arms", fpsMain);
+		Make("Weapons", fpsMain).AddComponent<PlayerWeapons>();
+		game.fpsObjects = new[] { fpsMain, fpsCanvas };
+		npcManager = Make("NpcManager", null, false);
+		Common();
+
+		Level1(game.sequenceWiseLevels[0], game.levelWiseCutscenes[0]);
+		Level2(game.sequenceWiseLevels[1], game.levelWiseCutscenes[1]);
+	}
+
+	static GameObject At(GameObject placed, float x, float z)
+	{
+		placed.transform.position = new Vector3(x, 0f, z);
+		return placed;
+	}
+
+	static GameObject Vehicle(string name)
+	{
+		GameObject vehicle = Make(name);
+		vehicle.tag = "Player";
+		vehicle.AddComponent<RCC_CarControllerV3>();
+		vehicle.AddComponent<Rigidbody>();
+		vehicle.AddComponent<Collider>();
+		At(Make("DogPosition", vehicle), 2, 0);
+		return vehicle;
+	}
+
+	// A camera object carrying its camera script.
+	static T Cam<T>(string name, GameObject parent, bool active) where T : Component, new()
+	{
+		GameObject camera = Make(name, parent, active);
+		camera.AddComponent<Camera>();
+		return camera.AddComponent<T>();
+	}
+
+	static void Dialogue(GameObject camera, string first, string second, params string[] lines)
+	{
+		StartSceneCamController talk = camera.AddComponent<StartSceneCamController>();
+		talk.gameCanvas = gameCanvas;
+		talk.DialoguePanel = dialoguePanel;
+		talk.characterImage = portrait;
+		talk.char1Image = new Sprite { name = first };
+		talk.char2Image = new Sprite { name = second };
+		talk.firstPerson = first;
+		talk.secondPerson = second;
+		talk.NameText = speaker;
+		talk.DialogueText = line;
+		talk.sequenceWiseDialogues = lines;
+	}
+
+	// A parking zone with its map marker, in an area that the zone turns off when it is done.
+	static T Zone<T>(string name, GameObject area) where T : Component, new()
+	{
+		GameObject zone = Make(name, area);
+		zone.AddComponent<MapMarker>();
+		return zone.AddComponent<T>();
+	}
+
+	static Image Bar(string name, GameObject parent)
+	{
+		Image bar = Make(name, parent).AddComponent<Image>();
+		bar.fillAmount = 0f;
+		return bar;
+	}
+
+	// The car part of levels 2, 4 and 5: siren, the player's car, the parking area, the objective.
+	static void Drive(StartCam2Lvl2 camera, GameObject policeCar, GameObject alertLights, GameObject parking)
+	{
+		camera.fadePanel = fadePanel;
+		camera.controlsPanel = carControls;
+		camera.playerCamera = carCamera;
+		camera.fadeControl = fader;
+		camera.playerCar = policeCar;
+		camera.alertLights = alertLights;
+		camera.rccDemoScript = rcc;
+		camera.miniMap = miniMap;
+		camera.skipButton = skip;
+		camera.objectiveDialog = objectiveDialog;
+		camera.parking = parking;
+	}
+
+	static void Level1(GameObject level, GameObject cutscene)
+	{
+		GameObject girl = Make("Girl", level);
+		girl.AddComponent<Animator>();
+		GameObject robberCar = Make("Robber Car", level);
+		robberCar.AddComponent<RCC_AICarController>();
+		robberCar.AddComponent<RCC_CarControllerV3>();
+		robberCar.AddComponent<MapMarker>();
+		robberCar.AddComponent<Rigidbody>();
+		GameObject phone = Make("MobilePhone", level, false);
+		GameObject callingPose = Make("GirlCallingPose", level);
+		callingPose.transform.rotation = Quaternion.LookRotation(new Vector3(-1, 0, 0));
+		GameObject policeCar = Make("Police Car 1", level, false);
+		GameObject alertLights = Make("AlertLights1", level, false);
+		GameObject lifeBar = Make("LifeBar", hud, false);
+		lifeBar.AddComponent<Image>();
+
+		StartCam1 cam1 = Cam<StartCam1>("StartCam1", cutscene, true);
+		StartCam2 cam2 = Cam<StartCam2>("StartCam2", cutscene, false);
+		StartCam3 cam3 = Cam<StartCam3>("StartCam3", cutscene, false);
+		cam1.girl = girl;
+		cam1.robberCar = robberCar;
+		cam1.StartCamera1 = cam1.gameObject;
+		cam1.StartCamera2 = cam2.gameObject;
+		cam1.playerCamera = carCamera;
+		cam1.fadeControl = fader;
+
+		Dialogue(cam2.gameObject, "Girl", "Police", "Help! A man took my bag!", "Where are you?", "At the bank on Main Street.");
+		cam2.startCamera3 = cam3.gameObject;
+		cam2.fadeControl = fader;
+		cam2.girl = girl;
+		cam2.mobilePhone = phone;
+		cam2.girlPositionCalling = callingPose;
+		cam2.skipButton = skip;
+		cam2.toSkip = new[] { phone, cam3.gameObject };
+
+		cam3.fadePanel = fadePanel;
+		cam3.controlsPanel = carControls;
+		cam3.playerCamera = carCamera;
+		cam3.fadeControl = fader;
+		cam3.playerCar = policeCar;
+		cam3.alertLights = alertLights;
+		cam3.robberCar = robberCar;
+		cam3.rccDemoScript = rcc;
+		cam3.miniMap = miniMap;
+		cam3.skipButton = skip;
+		cam3.objectiveDialog = objectiveDialog;
+		cam3.lifeBar = lifeBar;
+	}
+
+	static void Level2(GameObject level, GameObject cutscene)
+	{
+		GameObject witness = Make("Witness", level);
+		witness.AddComponent<Animator>();
+		GameObject phone = Make("Phone2", level, false);
+		GameObject policeCar = Make("Police Car 2", level, false);
+		GameObject alertLights = Make("AlertLights2", level, false);
+		GameObject parking = Make("Parking2 Area", level, false);
+		GameObject clue = Make("Clue", level, false);
+		GameObject footprints = Make("Footprints", level, false);
+		for (int i = 1; i <= 5; i++)
+		{
+			At(Make("Footprint" + i, footprints, false), 200 + i, 10);
+		}
+		GameObject sniffDog = At(Make("SniffDog", level, false), 200, 20);
+		sniffDog.tag = "Dog";
+		sniffDog.AddComponent<Collider>();
+		sniffDog.AddComponent<Animator>();
+		SWS.splineMove sniffRun = sniffDog.AddComponent<SWS.splineMove>();
+		GameObject arrest = Make("Arrest2", level, false);
+
+		StartCamLvl2 cam1 = Cam<StartCamLvl2>("StartCamLvl2", cutscene, true);
+		GameObject cutAway = Make("CutAway2", cutscene, false);
+		cutAway.AddComponent<Camera>();
+		StartCam2Lvl2 cam2 = Cam<StartCam2Lvl2>("StartCam2Lvl2", cutscene, false);
+		StartCam3Lvl2 cam3 = Cam<StartCam3Lvl2>("StartCam3Lvl2", cutscene, false);
+		GameObject sniffCamera = Make("SniffCam", cutscene, false);
+		sniffCamera.AddComponent<Camera>();
+		EndCamLvl2 end = Cam<EndCamLvl2>("EndCamLvl2", cutscene, false);
+
+		Dialogue(cam1.gameObject, "Witness", "Police", "Officer, my house was robbed!", "Stay there. We are coming.");
+		cam1.fadeControl = fader;
+		cam1.startCamera1 = cutAway;
+		cam1.startCamera2 = cam2.gameObject;
+		cam1.girl = witness;
+		cam1.skipButton = skip;
+		cam1.mobilePhone = phone;
+		cam1.miniMap = miniMap;
+		cam1.toSkip = new[] { cutAway, phone, policeCar };
+		Drive(cam2, policeCar, alertLights, parking);
+
+		StopHandler stop = Zone<StopHandler>("Parking2", parking);
+		stop.fillParkingImage = Bar("ParkingBar2", parking);
+		stop.startCamera3 = cam3.gameObject;
+		stop.clueObject = clue;
+		stop.footprints = footprints;
+		stop.objectiveDialog = objectiveDialog;
+		stop.objectiveText = objectiveText;
+
+		cam3.dogData = dogData;
+		cam3.carControls = carControls;
+		cam3.dogControls = dogControls;
+		cam3.rccCamera = carCamera;
+		cam3.miniMap = miniMap;
+		cam3.rccDemoScript = rcc;
+		cam3.fadeControl = fader;
+
+		DestroyArrow arrow = clue.AddComponent<DestroyArrow>();
+		clue.AddComponent<Halo>();
+		Make("ClueMarker", clue).AddComponent<MapMarker>();
+		arrow.footPrints = footprints;
+		arrow.dogViewBtn = MakeButton("DogView", dogControls, arrow.DogViewBtnListener, false).gameObject;
+		arrow.dogCamera = dogCamera;
+
+		DogSniff smell = Make("SmellPoint", level).AddComponent<DogSniff>();
+		smell.gameObject.AddComponent<Halo>();
+		Make("SmellMarker", smell.gameObject).AddComponent<MapMarker>();
+		smell.dogData = dogData;
+		smell.dogControls = dogControls;
+		smell.smellDog = sniffDog;
+		smell.smellBtn = MakeButton("Smell", dogControls, smell.SmellBtnListener, false).gameObject;
+		smell.startCamera3 = sniffCamera;
+
+		sniffRun.waypoints = new Transform[3];
+		for (int i = 0; i < 3; i++)
+		{
+			SniffSense scent = At(Make("Scent" + (i + 1), level), 200, 30 + 10 * i).AddComponent<SniffSense>();
+			scent.smellDog = sniffDog;
+			scent.startCamera4 = end.gameObject;
+			sniffRun.waypoints[i] = scent.transform;
+		}
+		sniffRun.waypoints[2].gameObject.tag = "Finish";
+
+		end.gamePlayScript = game.gameObject;
+		end.sceneObjects = arrest;
+		end.dogcontrols = dogControls;
+		end.fadeControl = fader;
+		end.miniMap = miniMap;
 	}
 }

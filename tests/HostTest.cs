@@ -42,4 +42,23 @@ public abstract class HostTest
 	}
 
 	protected static string Scene => SceneManager.GetActiveScene().name;
+
+	protected static GamePlay Game => Find("GamePlay").GetComponent<GamePlay>();
+
+	// The mission as the vehicle-selection scene starts it, after the level selection has saved
+	// how many levels are unlocked.
+	protected static void Mission(int level, int vehicle = 0, int unlocked = 10)
+	{
+		Play("pref ForestLevelUnlocked " + unlocked, "pref forestLevelNumber " + level, "pref SelectedVehicle " + vehicle,
+			"load Police_Dog_City 2", "wait 0.1");
+	}
+
+	// Level 2 with its dialogue skipped, at the objective dialog.
+	protected static void Level2Objective()
+	{
+		Mission(2);
+		Play("click Skip", "wait 5.1");
+	}
+
+	protected static string Music => SoundManager.Instance.musicSource.clip.name;
 }

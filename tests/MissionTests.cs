@@ -1,0 +1,224 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MissionTests : HostTest
+{
+	static Text Text(string name) => Find(name).GetComponent<Text>();
+
+	[Fact]
+	public void MissionSetsUpTheLevelAndTheChosenVehicle()
+	{
+		Mission(4, 1);
+		GamePlay game = Game;
+		for (int i = 0; i < 5; i++)
+		{
+			Assert.Equal(i == 3, game.sequenceWiseLevels[i].activeSelf);
+			Assert.Equal(i == 3, game.levelWiseCutscenes[i].activeSelf);
+		}
+		Assert.False(game.vehicles[0].activeSelf);
+		Assert.Equal(game.levelWiseSpawnPoints[3].transform.position, game.vehicles[1].transform.position);
+		Assert.Equal(game.levelWiseSpawnPoints[3].transform.rotation, game.vehicles[1].transform.rotation);
+		Assert.True(game.dummyPoliceTrucks[0].activeSelf);
+		Assert.False(game.dummyPoliceCars[0].activeSelf);
+		Assert.Equal(1, game.rccDemoScript.GetComponent<RCC_Demo>().selectedCarIndex);
+		Assert.True(game.fpsObjects[0].activeSelf);
+		Play("wait 4");
+		Assert.False(game.fpsObjects[0].activeSelf);
+	}
+
+	[Fact]
+	public void ObjectiveFreezesPlayAndOkStartsTheCountdown()
+	{
+		Level2Objective();
+		Assert.Equal(Game.sequenceWiseObjectives[1], Text("ObjectiveText").text);
+		Assert.Equal(0f, Time.timeScale);
+		Play("click OK");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Null(Find("ObjectiveDialog"));
+		Assert.Equal("", Game.objectiveTextUI.text);
+		Assert.Equal("02 : 05", Text("Time").text);
+		Play("wait 1");
+		Assert.Equal("02 : 04", Text("TimeShade").text);
+	}
+
+	[Fact]
+	public void TimeRunningOutFailsTheLevel()
+	{
+		Level2Objective();
+		Play("click OK", "wait 125.9");
+		Assert.Null(Find("LevelFail"));
+		Assert.Contains("interstitial", Play("wait 0.2"));
+		Assert.NotNull(Find("LevelFail"));
+		Assert.Equal("LevelFail", Music);
+		Assert.Equal(0f, Time.timeScale);
+	}
+
+	[Fact]
+	public void CompletionRewardsAndUnlocksOnce()
+	{
+		Mission(1, unlocked: 1);
+		string output = Play("send GamePlay showLevelComplete", "send GamePlay showLevelComplete");
+		Assert.Equal(2, output.Split("interstitial").Length);
+		Assert.Equal(400, PlayerPrefs.GetInt("Cash", 0));
+		Assert.Equal(2, PlayerPrefs.GetInt("ForestLevelUnlocked", 0));
+		Assert.NotNull(Find("LevelComplete"));
+		Assert.Equal("LevelComplete", Music);
+		Assert.Equal(0f, Time.timeScale);
+
+		Mission(1, unlocked: 2);
+		Play("send GamePlay showLevelComplete");
+		Assert.Equal(2, PlayerPrefs.GetInt("ForestLevelUnlocked", 0));
+	}
+
+	[Fact]
+	public void PauseHoldsTheCountdownAndResumeRestartsTheMusic()
+	{
+		Mission(2);
+		Play("click Pause", "click Resume");
+		Assert.Equal("Crime", Music);
+
+		Play("click Skip", "wait 5.1", "click OK", "wait 1", "click Pause");
+		Assert.NotNull(Find("PausePanel"));
+		Assert.Equal((0f, "Silent", 0f), (Time.timeScale, Music, SoundManager.Instance.musicSource.volume));
+		Play("wait 3");
+		Assert.Equal("02 : 04", Text("Time").text);
+		Play("click Resume", "wait 1");
+		Assert.Null(Find("PausePanel"));
+		Assert.Equal((1f, "PoliceSiren"), (Time.timeScale, Music));
+		Assert.Equal("02 : 03", Text("Time").text);
+	}
+
+	[Fact]
+	public void SkipEndsTheDialogueAndMovesTheCameraOn()
+	{
+		Mission(2);
+		Play("wait 14");
+		Assert.NotEqual("", Text("Line").text);
+		Play("click Skip");
+		Assert.Null(Find("CutAway2"));
+		Assert.Null(Find("Phone2"));
+		Assert.NotNull(Find("Police Car 2"));
+		Assert.Null(Find("DialoguePanel"));
+		Assert.Null(Find("Skip"));
+		Play("wait 1.1");
+		Assert.Null(Find("StartCamLvl2"));
+		Assert.NotNull(Find("StartCam2Lvl2"));
+	}
+
+	[Fact]
+	public void FourthKillCompletesTheLevel()
+	{
+		Mission(4);
+		Play("send GamePlay KillCount", "send GamePlay KillCount", "send GamePlay KillCount");
+		Assert.Null(Find("LevelComplete"));
+		Play("send GamePlay KillCount");
+		Assert.NotNull(Find("LevelComplete"));
+	}
+
+	[Fact]
+	public void NextRestartAndHomeLoadTheirScenes()
+	{
+		Mission(1);
+		Play("send GamePlay showLevelComplete", "click Restart", "wait 0.1");
+		Assert.Equal(("Police_Dog_City 2", 1f), (Scene, Time.timeScale));
+		Assert.Null(Find("LevelComplete"));
+		Play("send GamePlay showLevelComplete", "click Home", "wait 0.1");
+		Assert.Equal("MainMenu", Scene);
+		Mission(1);
+		Play("send GamePlay showLevelComplete", "click Next", "wait 0.1");
+		Assert.Equal("LevelSelection", Scene);
+	}
+
+	[Fact]
+	public void ParkingFillsWhileTheCarStaysAndRunsTheNextStep()
+	{
+		Level2Objective();
+		Play("click OK", "stay Parking2 Car 1");
+		Image bar = Find("ParkingBar2").GetComponent<Image>();
+		Assert.InRange(bar.fillAmount, 0.1f, 0.5f);
+		Play("exit Parking2 Car");
+		Assert.Equal(0f, bar.fillAmount);
+		Play("stay Parking2 Car 2.5");
+		Assert.Equal(1f, bar.fillAmount);
+		Assert.NotNull(Find("StartCam3Lvl2"));
+		Assert.NotNull(Find("Clue"));
+		Assert.True(Game.vehicles[0].GetComponent<Rigidbody>().isKinematic);
+		Assert.False(Find("Parking2").GetComponent<MapMarker>().isActive);
+		Play("stay Parking2 Car 1");
+		Assert.Null(Find("Parking2 Area"));
+		Assert.Equal("Follow footsteps to catch the Robber. We may find any clue.", Text("ObjectiveText").text);
+		Assert.Equal(0f, Time.timeScale);
+		Play("click OK", "wait 6.1");
+		Assert.NotNull(Find("DogControls"));
+		Assert.NotNull(Find("Main Camera"));
+		Assert.Equal(Game.vehicles[0].transform.Find("DogPosition").position, Find("Dog").transform.position);
+	}
+
+	[Fact]
+	public void LevelOneFromItsFirstCameraToTheCountdown()
+	{
+		Mission(1);
+		GameObject robber = Find("Robber Car");
+		Assert.True(robber.GetComponent<Rigidbody>().isKinematic);
+		Assert.False(robber.GetComponent<RCC_AICarController>().enabled);
+		Play("wait 3.1");
+		Assert.True(robber.GetComponent<RCC_AICarController>().enabled);
+		Play("wait 1");
+		Assert.False(robber.GetComponent<Rigidbody>().isKinematic);
+		Assert.Equal("Shocked", Find("Girl").GetComponent<Animator>().state);
+		Play("wait 5");
+		Assert.Equal(robber.transform, Find("RCC Camera").GetComponent<RCC_Camera>().playerCar);
+		Play("wait 4");
+		Assert.Null(Find("StartCam1"));
+		Assert.NotNull(Find("StartCam2"));
+		Assert.Equal("Calling", Find("Girl").GetComponent<Animator>().state);
+		Play("wait 18");
+		Assert.Null(Find("Girl"));
+		Assert.NotNull(Find("StartCam3"));
+		Play("wait 7.1");
+		Assert.Equal("PoliceSiren", Music);
+		Assert.NotNull(Find("AlertLights1"));
+		Assert.Equal(Game.vehicles[0].transform, Find("MiniMap").GetComponent<MapCanvasController>().playerTransform);
+		Assert.True(robber.GetComponent<MapMarker>().enabled);
+		Assert.NotNull(Find("LifeBar"));
+		Assert.Null(Find("StartCam3"));
+		Assert.Equal(Game.sequenceWiseObjectives[0], Text("ObjectiveText").text);
+		Play("click OK");
+		Assert.Equal("01 : 30", Text("Time").text);
+	}
+
+	[Fact]
+	public void LevelTwoFromItsFirstCameraToLevelComplete()
+	{
+		Mission(2);
+		Play("wait 27.1");
+		Assert.Null(Find("StartCamLvl2"));
+		Assert.Equal(Game.sequenceWiseObjectives[1], Text("ObjectiveText").text);
+		Play("click OK", "stay Parking2 Car 3.5", "click OK", "wait 6.1", "enter Clue Dog", "click DogView");
+		GameObject footprints = Find("Footprints");
+		Assert.False(footprints.transform.GetChild(0).gameObject.activeSelf);
+		Play("wait 0.5");
+		Assert.True(footprints.transform.GetChild(0).gameObject.activeSelf);
+		Assert.False(footprints.transform.GetChild(1).gameObject.activeSelf);
+		Play("wait 2", "enter SmellPoint Dog", "click Smell", "wait 2.1");
+		GameObject sniffDog = Find("SniffDog");
+		Assert.Equal("walk_d1", sniffDog.GetComponent<Animator>().state);
+		Play("enter Scent1 SniffDog");
+		Vector3 stopped = sniffDog.transform.position;
+		Play("wait 1.9");
+		Assert.Equal(stopped, sniffDog.transform.position);
+		Assert.Equal("Smell", sniffDog.GetComponent<Animator>().state);
+		Play("wait 0.2");
+		Assert.NotEqual(stopped, sniffDog.transform.position);
+		Play("enter Scent2 SniffDog", "wait 2.1", "enter Scent3 SniffDog");
+		Assert.Null(Find("SniffDog"));
+		Assert.NotNull(Find("EndCamLvl2"));
+		Play("wait 7.9");
+		Assert.Null(Find("LevelComplete"));
+		Play("wait 0.2");
+		Assert.NotNull(Find("LevelComplete"));
+		Assert.Equal(400, PlayerPrefs.GetInt("Cash", 0));
+	}
+}
