@@ -98,7 +98,7 @@ public static class Scenes
 	static GamePlay game;
 	static RCC_Demo rcc;
 	static GameObject hud, fader, fadePanel, miniMap, carCamera, carControls, dialoguePanel, gameCanvas;
-	static GameObject dogData, dog, dogCamera, dogControls, fpsMain, fpsCanvas, npcManager, skip, objectiveDialog;
+	static GameObject dogData, dog, dogCamera, dogControls, fpsMain, fpsCanvas, npcManager, skip, objectiveDialog, recPanel;
 	static Text objectiveText, speaker, line;
 	static Image portrait;
 
@@ -173,6 +173,9 @@ public static class Scenes
 		speaker = MakeText("Speaker", dialoguePanel);
 		line = MakeText("Line", dialoguePanel);
 		gameCanvas = Make("GameCanvas", null, false);
+		recPanel = MakeText("RecPanel", hud).gameObject;
+		recPanel.GetComponent<Text>().text = "REC";
+		recPanel.SetActive(false);
 
 		// The dog rig: the handler follows the dog, whose LookPoint he faces.
 		dogData = Make("DogData", null, false);
@@ -203,6 +206,16 @@ public static class Scenes
 
 		Level1(game.sequenceWiseLevels[0], game.levelWiseCutscenes[0]);
 		Level2(game.sequenceWiseLevels[1], game.levelWiseCutscenes[1]);
+		Level3(game.sequenceWiseLevels[2], game.levelWiseCutscenes[2]);
+		Level4(game.sequenceWiseLevels[3], game.levelWiseCutscenes[3]);
+		Level5(game.sequenceWiseLevels[4], game.levelWiseCutscenes[4]);
+	}
+
+	static GameObject WithAnimator(string name, GameObject parent, bool active = true)
+	{
+		GameObject animated = Make(name, parent, active);
+		animated.AddComponent<Animator>();
+		return animated;
 	}
 
 	static GameObject At(GameObject placed, float x, float z)
@@ -414,5 +427,189 @@ public static class Scenes
 		end.dogcontrols = dogControls;
 		end.fadeControl = fader;
 		end.miniMap = miniMap;
+	}
+
+	static void Level3(GameObject level, GameObject cutscene)
+	{
+		GameObject policeCar = Make("Police Car 3", level, false);
+		GameObject robber = Make("Robber", level, false);
+		GameObject policemen = Make("Policemen", level);
+		WithAnimator("Police man", policemen);
+		WithAnimator("Police man 1", policemen);
+		GameObject wireless = Make("Wireless", level);
+		GameObject alertLights = Make("AlertLights3", level, false);
+		GameObject parking = Make("Parking3 Area", level, false);
+		GameObject arrest = Make("Arrest3", level, false);
+
+		StartCamLvl3 cam0 = Cam<StartCamLvl3>("StartCamLvl3", cutscene, true);
+		StartCam1Lvl3 cam1 = Cam<StartCam1Lvl3>("StartCam1Lvl3", cutscene, false);
+		StartCam2Lvl3 cam2 = Cam<StartCam2Lvl3>("StartCam2Lvl3", cutscene, false);
+		StartCam3Lvl3 cam3 = Cam<StartCam3Lvl3>("StartCam3Lvl3", cutscene, false);
+		StartCam4Lvl3 cam4 = Cam<StartCam4Lvl3>("StartCam4Lvl3", cutscene, false);
+		EndCamLvl3 end = Cam<EndCamLvl3>("EndCamLvl3", cutscene, false);
+
+		cam0.fadeControl = fader;
+		cam0.startCamera1 = cam1.gameObject;
+		cam0.carControlls = carControls;
+		cam0.policeCar = policeCar;
+		cam0.robber = robber;
+		cam0.playerCarCamera = carCamera;
+		cam0.miniMap = miniMap;
+		cam1.fadeControl = fader;
+		cam1.startCamera2 = cam2.gameObject;
+		cam1.sceneObjects = policemen;
+		cam2.startCamera3 = cam3.gameObject;
+		cam2.sceneObjects = policemen;
+
+		Dialogue(cam3.gameObject, "Control", "Officer", "A robber is running near the docks.", "Copy that. On our way.");
+		cam3.fadeControl = fader;
+		cam3.objectiveDialog = objectiveDialog;
+		cam3.carControls = carControls;
+		cam3.rccCamera = carCamera;
+		cam3.rccDemoScript = rcc.gameObject;
+		cam3.sceneObjects = policemen;
+		cam3.miniMap = miniMap;
+		cam3.skipButton = skip;
+		cam3.wireless = wireless;
+		cam3.alertLights = alertLights;
+		cam3.parking = parking;
+
+		StopHandler2 stop = Zone<StopHandler2>("Parking3", parking);
+		stop.fillParkingImage = Bar("ParkingBar3", parking);
+		stop.startCamera4 = cam4.gameObject;
+		stop.objectiveDialog = objectiveDialog;
+		stop.objectiveText = objectiveText;
+
+		cam4.dogData = dogData;
+		cam4.carControls = carControls;
+		cam4.dogControls = dogControls;
+		cam4.rccCamera = carCamera;
+		cam4.miniMap = miniMap;
+		cam4.rccDemoScript = rcc;
+		cam4.robber = robber;
+		cam4.fadeControl = fader;
+
+		// The dog catches the robber: the scent point is the robber himself.
+		robber.tag = "Finish";
+		SniffSense caught = robber.AddComponent<SniffSense>();
+		caught.smellDog = dog;
+		caught.startCamera4 = end.gameObject;
+
+		end.fadeControl = fader;
+		end.gamePlayScript = game.gameObject;
+		end.sceneObjects = arrest;
+		end.alertLights = alertLights;
+		end.miniMap = miniMap;
+		end.dogControls = dogControls;
+		end.dogCamera = dogCamera;
+	}
+
+	static void Level4(GameObject level, GameObject cutscene)
+	{
+		GameObject robbers = Make("Robbers", level, false);
+		for (int i = 1; i <= 2; i++)
+		{
+			WithAnimator("Robber" + i + " Body", Make("Robber" + i, robbers)).GetComponent<Animator>().enabled = false;
+		}
+		GameObject hostages = Make("Hostages", level, false);
+		WithAnimator("Hostage1", hostages);
+		WithAnimator("Hostage2", hostages);
+		GameObject reporter = WithAnimator("Reporter", level, false);
+		reporter.GetComponent<Animator>().enabled = false;
+		GameObject phone = Make("Phone4", level, false);
+		GameObject policeCar = Make("Police Car 4", level, false);
+		GameObject alertLights = Make("AlertLights4", level, false);
+		GameObject parking = Make("Parking4 Area", level, false);
+		GameObject enemies = Make("Enemies", level, false);
+		GameObject dummyEnemy = Make("Dummy Enemy", level);
+		GameObject playerPosition = At(Make("PlayerPosition4", level), 420, 30);
+
+		StartCamLvl4 cam0 = Cam<StartCamLvl4>("StartCamLvl4", cutscene, true);
+		StartCam1Lvl4 cam1 = Cam<StartCam1Lvl4>("StartCam1Lvl4", cutscene, false);
+		StartCam2Lvl4 cam2 = Cam<StartCam2Lvl4>("StartCam2Lvl4", cutscene, false);
+		StartCam2Lvl2 drive = Cam<StartCam2Lvl2>("StartCam2Lvl2 (4)", cutscene, false);
+
+		cam0.fadeControl = fader;
+		cam0.miniMap = miniMap;
+		cam0.carControlls = carControls;
+		cam0.startCamera1 = cam1.gameObject;
+		cam0.fpsMain = fpsMain;
+		cam0.fpsControls = fpsCanvas;
+		cam0.npcManager = npcManager;
+
+		Dialogue(cam1.gameObject, "Reporter", "Police", "Armed men are holding people in the bank!", "Stay back. We are coming.");
+		cam1.fadeControl = fader;
+		cam1.startCamera2 = cam2.gameObject;
+		cam1.robbers = robbers;
+		cam1.hostages = hostages;
+		cam1.reporter = reporter;
+		cam1.mobilePhone = phone;
+		cam1.skip = skip;
+		cam1.toSkip = new[] { phone, cam2.gameObject };
+		cam2.recPanel = recPanel;
+		cam2.startCamera3 = drive.gameObject;
+		Drive(drive, policeCar, alertLights, parking);
+
+		StopHandler3 stop = Zone<StopHandler3>("Parking4", parking);
+		stop.fillParkingImage = Bar("ParkingBar4", parking);
+		stop.objectiveDialog = objectiveDialog;
+		stop.objectiveText = objectiveText;
+		stop.miniMap = miniMap;
+		stop.fpsMain = fpsMain;
+		stop.enemies = enemies;
+		stop.NpcManager = npcManager;
+		stop.dummyEnemy = dummyEnemy;
+		stop.rccCamera = carCamera;
+		stop.rccCanvas = carControls;
+		stop.fpsCanvas = fpsCanvas;
+		stop.playerPosition = playerPosition;
+	}
+
+	static void Level5(GameObject level, GameObject cutscene)
+	{
+		GameObject policeCar = Make("Police Car 5", level, false);
+		GameObject alertLights = Make("AlertLights5", level, false);
+		GameObject parking = Make("Parking5 Area", level, false);
+		GameObject lastParking = Make("Parking5_1 Area", level, false);
+		GameObject spot = Make("Spot", level, false);
+		GameObject suspect = WithAnimator("Suspect", level);
+		GameObject drugDeal = Make("Drug Deal", level, false);
+		foreach (string car in new[] { "Parked Car 1", "Parked Car 2", "Suspect Car" })
+		{
+			Make(car, level).AddComponent<DrugCarController>();
+		}
+
+		StartCamLvl5 cam0 = Cam<StartCamLvl5>("StartCamLvl5", cutscene, true);
+		StartCam2Lvl2 drive = Cam<StartCam2Lvl2>("StartCam2Lvl2 (5)", cutscene, false);
+		StartCam4Lvl5 cam4 = Cam<StartCam4Lvl5>("StartCam4Lvl5", cutscene, false);
+
+		Dialogue(cam0.gameObject, "Caller", "Police", "A girl sells drugs from a car in the lot.", "We will find her car.");
+		cam0.fadeControl = fader;
+		cam0.miniMap = miniMap;
+		cam0.carControlls = carControls;
+		cam0.recPanel = recPanel;
+		cam0.startCamera1 = drive.gameObject;
+		cam0.skip = skip;
+		cam0.toSkip = new[] { recPanel, policeCar };
+		Drive(drive, policeCar, alertLights, parking);
+
+		StopHandler5 stop = Zone<StopHandler5>("Parking5", parking);
+		stop.fillParkingImage = Bar("ParkingBar5", parking);
+		stop.startCamera3 = cam4.gameObject;
+		stop.spot = spot;
+		stop.objectiveDialog = objectiveDialog;
+		stop.objectiveText = objectiveText;
+
+		cam4.girl = suspect;
+		cam4.sceneObjects = drugDeal;
+		cam4.parking = lastParking;
+		cam4.carControls = carControls;
+		cam4.rccCamera = carCamera;
+		cam4.miniMap = miniMap;
+		cam4.rccDemoScript = rcc.gameObject;
+
+		StopHandler5_1 last = Zone<StopHandler5_1>("Parking5_1", lastParking);
+		last.fillParkingImage = Bar("ParkingBar5_1", lastParking);
+		last.gamePlayScript = game.gameObject;
 	}
 }

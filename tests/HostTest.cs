@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Xunit;
+
+// The engine's state is static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Starts the example as a player does, from a fresh save, and types its commands.
 public abstract class HostTest

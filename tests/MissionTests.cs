@@ -221,4 +221,140 @@ public class MissionTests : HostTest
 		Assert.NotNull(Find("LevelComplete"));
 		Assert.Equal(400, PlayerPrefs.GetInt("Cash", 0));
 	}
+
+	[Fact]
+	public void LevelThreeFromItsFirstCameraToLevelComplete()
+	{
+		Mission(3);
+		Assert.NotNull(Find("Police Car 3"));
+		Assert.Null(Find("Robber"));
+		Play("wait 10.2");
+		Transform policemen = Find("Policemen").transform;
+		Animator first = policemen.Find("Police man").GetComponent<Animator>(), second = policemen.Find("Police man 1").GetComponent<Animator>();
+		Assert.Equal(("Talking1", "Idle"), (first.state, second.state));
+		Play("wait 2");
+		Assert.Equal("Talking2", second.state);
+		Play("wait 6");
+		Assert.NotNull(Find("StartCam2Lvl3"));
+		Assert.Equal("Talking2", first.state);
+		Play("wait 10.1");
+		Assert.Equal("TalkingOnPhone", second.state);
+		Assert.Null(Find("Wireless"));
+		Play("wait 1");
+		Assert.NotNull(Find("Wireless"));
+		Assert.False(first.enabled);
+		Play("wait 13");
+		Assert.Null(Find("Policemen"));
+		Assert.Equal(Game.vehicles[0].transform, Find("RCC Camera").GetComponent<RCC_Camera>().playerCar);
+		Assert.Equal(Game.sequenceWiseObjectives[2], Text("ObjectiveText").text);
+		Play("click OK", "stay Parking3 Car 3.5");
+		Assert.Equal("Chase robber and attack him.", Text("ObjectiveText").text);
+		Play("click OK", "wait 6.1");
+		Assert.NotNull(Find("Robber"));
+		Assert.NotNull(Find("DogControls"));
+		Play("enter Robber Dog");
+		Assert.Null(Find("Dog"));
+		Play("wait 0.1");
+		Assert.Equal(0.5f, Time.timeScale);
+		Assert.NotNull(Find("AlertLights3"));
+		Play("wait 17.9");
+		Assert.Null(Find("LevelComplete"));
+		Play("wait 0.2");
+		Assert.NotNull(Find("LevelComplete"));
+	}
+
+	[Fact]
+	public void LevelFourFromItsFirstCameraToLevelComplete()
+	{
+		Mission(4);
+		Play("wait 6.1");
+		Assert.NotNull(Find("StartCam1Lvl4"));
+		Assert.NotNull(Find("Hostages"));
+		Assert.Equal("HandsUp", Music);
+		Play("wait 12.5");
+		Assert.True(Find("Robber2 Body").GetComponent<Animator>().enabled);
+		Assert.Equal("HandsUp", Find("Hostage1").GetComponent<Animator>().state);
+		Assert.True(Find("Reporter").GetComponent<Animator>().enabled);
+		Assert.NotNull(Find("Phone4"));
+		Play("wait 13.5");
+		Assert.NotNull(Find("StartCam2Lvl4"));
+		Assert.NotNull(Find("RecPanel"));
+		Play("wait 14");
+		Assert.Null(Find("RecPanel"));
+		Assert.Equal(Game.sequenceWiseObjectives[3], Text("ObjectiveText").text);
+		Play("click OK", "stay Parking4 Car 2.5");
+		Assert.NotNull(Find("fpsMain"));
+		Assert.NotNull(Find("FpsCanvas"));
+		Assert.NotNull(Find("Enemies"));
+		Assert.NotNull(Find("NpcManager"));
+		Assert.Null(Find("CarControls"));
+		Assert.Null(Find("RCC Camera"));
+		Assert.Null(Find("Dummy Enemy"));
+		Assert.Equal(Find("PlayerPosition4").transform.position, Find("Player Body").transform.position);
+		Assert.True(Find("Weapons").GetComponent<PlayerWeapons>().cameraToggleState);
+		Play("wait 2");
+		Assert.False(Find("Weapons").GetComponent<PlayerWeapons>().cameraToggleState);
+		Play("wait 1.1");
+		Assert.Equal("Take down the robbers. They are heavily armed and very dangerous.", Text("ObjectiveText").text);
+		Play("click OK", "send GamePlay KillCount", "send GamePlay KillCount", "send GamePlay KillCount", "send GamePlay KillCount");
+		Assert.NotNull(Find("LevelComplete"));
+	}
+
+	[Fact]
+	public void LevelFiveFromItsFirstCameraThroughBothParkingZones()
+	{
+		Mission(5);
+		Play("wait 5.2");
+		Assert.NotNull(Find("RecPanel"));
+		Assert.Equal("Caller", Text("Speaker").text);
+		Play("wait 10");
+		Assert.Null(Find("RecPanel"));
+		Assert.NotNull(Find("StartCam2Lvl2 (5)"));
+		Play("wait 4");
+		Assert.Equal(Game.sequenceWiseObjectives[4], Text("ObjectiveText").text);
+		Image bar = Find("ParkingBar5").GetComponent<Image>();
+		Play("click OK", "stay Parking5 Car 3.5");
+		Assert.NotNull(Find("Spot"));
+		Assert.NotNull(Find("StartCam4Lvl5"));
+		Assert.False(bar.enabled);
+		Assert.Equal("Inspect the cars and find the suspect's car.", Text("ObjectiveText").text);
+		Play("click OK", "wait 1");
+		Assert.Equal("HandsUp", Find("Suspect").GetComponent<Animator>().state);
+		Assert.True(Game.vehicles[0].GetComponent<Rigidbody>().isKinematic);
+		Play("wait 3");
+		Assert.False(Game.vehicles[0].GetComponent<Rigidbody>().isKinematic);
+		Assert.Null(Find("Suspect"));
+		Play("stay Parking5_1 Car 3.3");
+		Assert.Null(Find("LevelComplete"));
+		Play("stay Parking5_1 Car 0.2");
+		Assert.NotNull(Find("LevelComplete"));
+	}
+
+	[Fact]
+	public void HandlerFollowsTheDog()
+	{
+		Level2Objective();
+		Play("click OK", "stay Parking2 Car 3.5", "click OK", "wait 6.1");
+		Transform dog = Find("Dog").transform, handler = Find("DogData").transform.Find("Police man");
+		Animator animator = handler.GetComponent<Animator>();
+		Assert.Equal("Idle", animator.state);
+		// The dog controller, which is not part of this code, moves the dog 5 units on.
+		dog.position = dog.position + new Vector3(0, 0, 5);
+		float Gap() => Vector3.Distance(handler.position, dog.Find("PolicemanPosition").position);
+		float before = Gap();
+		Play("wait 0.017");
+		Assert.True(Gap() < before);
+		Assert.Equal("Run", animator.state);
+		Vector3 toLookPoint = dog.Find("LookPoint").position - handler.position;
+		Assert.True(Vector3.Distance(handler.rotation * Vector3.forward * Vector3.Distance(toLookPoint, new Vector3()), toLookPoint) < 0.01f);
+		while (Gap() > 2f)
+		{
+			Play("wait 0.017");
+		}
+		Play("wait 0.017");
+		Assert.Equal("Walk", animator.state);
+		Play("wait 1");
+		Assert.True(Gap() < 0.5f);
+		Assert.Equal("Idle", animator.state);
+	}
 }

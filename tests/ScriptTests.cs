@@ -50,4 +50,24 @@ public class ScriptTests : HostTest
 		Assert.Null(Find("DialoguePanel"));
 		Assert.True(Find("StartCam2").GetComponent<StartSceneCamController>().goNext);
 	}
+
+	[Fact]
+	public void CameraFadesToBlackBeforeTheNextCamera()
+	{
+		Mission(3);
+		UnityEngine.UI.Image panel = Find("FadePanel").GetComponent<UnityEngine.UI.Image>();
+		Play("wait 0.4");
+		Assert.Equal(0.5f, panel.color.a, 3);
+		Play("wait 8.5");
+		Assert.Equal(0f, panel.color.a);
+		Play("wait 0.5");
+		Assert.InRange(panel.color.a, 0.4f, 0.6f);
+		for (int i = 0; i < 60 && Find("StartCam1Lvl3") == null; i++)
+		{
+			Assert.True(panel.color.a < 1f);
+			Play("wait 0.017");
+		}
+		Assert.Equal(1f, panel.color.a);
+		Assert.Null(Find("StartCamLvl3"));
+	}
 }
