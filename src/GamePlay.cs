@@ -79,10 +79,6 @@ public class GamePlay : MonoBehaviour
 		totalUnlockedLevels = PlayerPrefs.GetInt("ForestLevelUnlocked", 1);
 		selectedVehicle = PlayerPrefs.GetInt("SelectedVehicle", 0);
 
-		// Cash is cleared every time a mission starts, so after one win it holds only that win's
-		// 400.
-		PlayerPrefs.SetInt("Cash", 0);
-
 		GameObject[] DummyPolice = null;
 		// Only 0 and 1 are handled. Any other value leaves DummyPolice null, and the loop below
 		// needs it set.
@@ -204,11 +200,8 @@ public class GamePlay : MonoBehaviour
 		{
 			minutes = 0;
 			minutes = totalTime / 60;
-			if (totalTime != 0)
-			{
-				seconds = 0;
-				seconds = seconds + (totalTime % 60);
-			}
+			seconds = 0;
+			seconds = seconds + (totalTime % 60);
 			// Seconds under 10 get a leading zero, so 65 is shown as "01 : 05".
 			if (seconds < 10)
 			{
@@ -299,6 +292,7 @@ public class GamePlay : MonoBehaviour
 			}
 			SoundManager.PlaySound(SoundManager.NameOfSounds.LevelComplete);
 			Time.timeScale = 0f;
+			stopTimer = true;
 			finished = true;
 		}
 	}

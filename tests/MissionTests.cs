@@ -47,7 +47,11 @@ public class MissionTests : HostTest
 	public void TimeRunningOutFailsTheLevel()
 	{
 		Level2Objective();
-		Play("click OK", "wait 125.9");
+		Play("click OK", "wait 124");
+		Assert.Equal("00 : 01", Text("Time").text);
+		Play("wait 1");
+		Assert.Equal("00 : 00", Text("Time").text);
+		Play("wait 0.9");
 		Assert.Null(Find("LevelFail"));
 		Assert.Contains("interstitial", Play("wait 0.2"));
 		Assert.NotNull(Find("LevelFail"));
@@ -70,6 +74,19 @@ public class MissionTests : HostTest
 		Mission(1, unlocked: 2);
 		Play("send GamePlay showLevelComplete");
 		Assert.Equal(2, PlayerPrefs.GetInt("ForestLevelUnlocked", 0));
+		Assert.Equal(800, PlayerPrefs.GetInt("Cash", 0));
+	}
+
+	[Fact]
+	public void CountdownStopsOnTheLevelCompletePanel()
+	{
+		Level2Objective();
+		Play("click OK", "wait 10", "send GamePlay showLevelComplete");
+		string output = Play("wait 130");
+		Assert.Null(Find("LevelFail"));
+		Assert.Equal("LevelComplete", Music);
+		Assert.DoesNotContain("interstitial", output);
+		Assert.Equal("01 : 55", Text("Time").text);
 	}
 
 	[Fact]
