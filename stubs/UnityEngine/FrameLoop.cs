@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public const float frameTime = 1f / 60f;
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static int frameCount { get; private set; }
+		internal static int frameCount { get; private set; }
 
 		public static void Run(float seconds)
 		{
