@@ -291,8 +291,7 @@ public static class Scenes
 
 	static void Level1(GameObject level, GameObject cutscene)
 	{
-		GameObject girl = Make("Girl", level);
-		girl.AddComponent<Animator>();
+		GameObject girl = WithAnimator("Girl", level);
 		GameObject robberCar = Make("Robber Car", level);
 		robberCar.AddComponent<RCC_AICarController>();
 		robberCar.AddComponent<RCC_CarControllerV3>();
@@ -341,8 +340,7 @@ public static class Scenes
 
 	static void Level2(GameObject level, GameObject cutscene)
 	{
-		GameObject witness = Make("Witness", level);
-		witness.AddComponent<Animator>();
+		GameObject witness = WithAnimator("Witness", level);
 		GameObject phone = Make("Phone2", level, false);
 		GameObject policeCar = Make("Police Car 2", level, false);
 		GameObject alertLights = Make("AlertLights2", level, false);
