@@ -268,7 +268,8 @@ public class GamePlay : MonoBehaviour
 		objectiveDialog.SetActive(false);
 		objectiveShown = false;
 		// The countdown starts only once the objective has been dismissed.
-		StartCoroutine(UpdateLevelTime());
+		StopCoroutine("UpdateLevelTime");
+		StartCoroutine("UpdateLevelTime");
 	}
 
 	public void showLevelComplete()

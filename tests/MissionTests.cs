@@ -171,6 +171,9 @@ public class MissionTests : HostTest
 		Assert.NotNull(Find("DogControls"));
 		Assert.NotNull(Find("Main Camera"));
 		Assert.Equal(Game.vehicles[0].transform.Find("DogPosition").position, Find("Dog").transform.position);
+		Assert.Equal("01 : 55", Text("Time1").text);
+		Play("wait 3");
+		Assert.Equal("01 : 52", Text("Time1").text);
 	}
 
 	[Fact]

@@ -17,12 +17,29 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine)
 		{
+			StartCoroutine(routine, null);
+		}
+
+		// A routine started by its method's name can be stopped by that name.
+		public void StartCoroutine(string methodName)
+		{
+			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			StartCoroutine((IEnumerator)method.Invoke(this, null), methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			routines.RemoveAll(routine => routine.name == methodName);
+		}
+
+		void StartCoroutine(IEnumerator routine, string name)
+		{
 			if (!gameObject.activeInHierarchy)
 			{
 				Debug.Log("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");
 				return;
 			}
-			Routine running = new Routine(routine);
+			Routine running = new Routine(routine) { name = name };
 			routines.Add(running);
 			if (!running.Step())
 			{
@@ -92,6 +109,7 @@ namespace UnityEngine
 		class Routine
 		{
 			readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+			public string name;
 			int frame;
 			double until;
 			bool realtime;
