@@ -294,6 +294,8 @@ public class GamePlay : MonoBehaviour
 			SoundManager.PlaySound(SoundManager.NameOfSounds.LevelComplete);
 			Time.timeScale = 0f;
 			stopTimer = true;
+			// The countdown ends with the mission, so a later Resume cannot let it run out behind the panel.
+			StopCoroutine("UpdateLevelTime");
 			finished = true;
 		}
 	}

@@ -16,6 +16,7 @@ public class StartCam1 : MonoBehaviour {
 
 	private bool startScene;
 	private bool endScene;
+	private bool robberReleased;
 
 	// Use this for initialization
 	void Start () {
@@ -48,9 +49,13 @@ public class StartCam1 : MonoBehaviour {
 
 	void LateUpdate()
 	{
-		// This starts a fresh chain of coroutines every frame, so the delays below count from each
-		// frame's start.
-		StartCoroutine(RobberCarDrive());
+		// The chain of coroutines starts once, on the first frame, and the delays below count from
+		// there.
+		if (!robberReleased)
+		{
+			robberReleased = true;
+			StartCoroutine(RobberCarDrive());
+		}
 	}
 
 	IEnumerator RobberCarDrive()

@@ -16,6 +16,8 @@ public class StopHandler : MonoBehaviour {
   	public GameObject objectiveDialog;
   	public Text objectiveText;
   	
+	bool parked;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -34,9 +36,11 @@ public class StopHandler : MonoBehaviour {
 			// Every physics step starts its own coroutine, each adding 0.01 after 0.7 s, so the
 			// fill rate depends on the physics step and not on 0.7 s per step.
 			if (fillParkingImage.fillAmount < 1f)
-				StartCoroutine (FillImage ());
-			else
+				StartCoroutine ("FillImage");
+			else if (!parked)
 			{
+				// The car stays inside after this, so the handover runs only once.
+				parked = true;
 				startCamera3.SetActive(true);
 				clueObject.SetActive(true);
 				footprints.SetActive(true);
@@ -50,8 +54,12 @@ public class StopHandler : MonoBehaviour {
 
 	void OnTriggerExit(Collider other)
 	{
-		// Any collider leaving resets the progress, whatever its tag.
-		fillParkingImage.fillAmount = 0f;
+		// Only the player leaving resets the progress, and the fills still pending are dropped.
+		if (other.tag.Equals ("Player"))
+		{
+			StopCoroutine ("FillImage");
+			fillParkingImage.fillAmount = 0f;
+		}
 	}
 
 	IEnumerator FillImage()

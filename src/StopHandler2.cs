@@ -14,6 +14,8 @@ public class StopHandler2 : MonoBehaviour {
   	public GameObject objectiveDialog;
   	public Text objectiveText;
   
+	bool parked;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -31,9 +33,11 @@ public class StopHandler2 : MonoBehaviour {
 			// A coroutine is started on each physics step while the bar is below 1, each adding
 			// 0.01 after 0.7 s.
 			if (fillParkingImage.fillAmount < 1f)
-				StartCoroutine (FillImage ());
-			else
+				StartCoroutine ("FillImage");
+			else if (!parked)
 			{
+				// The car stays inside after this, so the handover runs only once.
+				parked = true;
 				startCamera4.SetActive(true);
 				this.gameObject.GetComponent<MapMarker>().isActive = false;
 				// Freezes the player car for the dog cutscene.
@@ -45,8 +49,12 @@ public class StopHandler2 : MonoBehaviour {
 
 	void OnTriggerExit(Collider other)
 	{
-		// Any collider leaving the zone resets the bar.
-		fillParkingImage.fillAmount = 0f;
+		// Only the player leaving the zone resets the bar, and the fills still pending are dropped.
+		if (other.tag.Equals ("Player"))
+		{
+			StopCoroutine ("FillImage");
+			fillParkingImage.fillAmount = 0f;
+		}
 	}
 
 	IEnumerator FillImage()

@@ -16,6 +16,8 @@ public class StopHandler3 : MonoBehaviour
 
     public GameObject miniMap,fpsMain, enemies, NpcManager, dummyEnemy, rccCamera, rccCanvas, fpsCanvas,
     playerPosition;
+
+    bool parked;
     // Start is called before the first frame update
     void Start()
     {
@@ -36,10 +38,12 @@ public class StopHandler3 : MonoBehaviour
             // so the fill rate depends on the physics step count, not on one step every 0.7 s.
             if(fillParkingImage.fillAmount < 1)
             {
-                StartCoroutine(FillImage());
+                StartCoroutine("FillImage");
             }
-            else
+            else if(!parked)
             {
+                // The car stays inside after this, so the handover runs only once.
+                parked = true;
                 rccCanvas.SetActive(false);
                 fpsCanvas.SetActive(true);
                 NpcManager.SetActive(true);
@@ -64,11 +68,15 @@ public class StopHandler3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaving the zone for any collider resets the fill, whatever its tag.
+    /// Only the player leaving the zone resets the fill, and the fills still pending are dropped.
     /// </summary>
     void OnTriggerExit(Collider other)
     {
-        fillParkingImage.fillAmount = 0;
+        if(other.tag.Equals("Player"))
+        {
+            StopCoroutine("FillImage");
+            fillParkingImage.fillAmount = 0;
+        }
     }
 
     IEnumerator FillImage()

@@ -13,6 +13,8 @@ public class StopHandler5 : MonoBehaviour
     public GameObject startCamera3, spot, objectiveDialog;
 
     public Text objectiveText;
+
+    bool parked;
     // Start is called before the first frame update
     void Start()
     {
@@ -33,10 +35,12 @@ public class StopHandler5 : MonoBehaviour
             // the physics rate, delayed by 0.7 s.
             if(fillParkingImage.fillAmount < 1)
             {
-                StartCoroutine(FillImage());
+                StartCoroutine("FillImage");
             }
-            else
+            else if(!parked)
             {
+                // The car stays inside after this, so the handover runs only once.
+                parked = true;
                 startCamera3.SetActive(true);
                 spot.SetActive(true);
                 // Hiding the bar here keeps it off screen after the zone is finished.
@@ -50,11 +54,16 @@ public class StopHandler5 : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider leaving the zone resets the fill to empty.
+    /// Only the player leaving the zone resets the fill to empty, and the fills still pending are
+    /// dropped.
     /// </summary>
     void OnTriggerExit(Collider other)
     {
-        fillParkingImage.fillAmount = 0;
+        if(other.tag.Equals("Player"))
+        {
+            StopCoroutine("FillImage");
+            fillParkingImage.fillAmount = 0;
+        }
     }
 
     IEnumerator FillImage()

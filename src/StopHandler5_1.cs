@@ -10,6 +10,8 @@ public class StopHandler5_1 : MonoBehaviour
 {
     public Image fillParkingImage;
     public GameObject gamePlayScript;
+
+    bool parked;
     // Start is called before the first frame update
     void Start()
     {
@@ -29,10 +31,12 @@ public class StopHandler5_1 : MonoBehaviour
             if(fillParkingImage.fillAmount < 1)
             {
                 // One coroutine per physics step while inside, each adding 0.01 after 0.7 s.
-                StartCoroutine(FillImage());
+                StartCoroutine("FillImage");
             }
-            else
+            else if(!parked)
             {
+                // The car stays inside after this, so the level ends only once.
+                parked = true;
                 gameObject.GetComponent<MapMarker>().isActive = false;
 
                 // The car's Rigidbody is found from the parent of the collider that entered.
@@ -43,11 +47,15 @@ public class StopHandler5_1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaving the zone empties the bar.
+    /// The player leaving the zone empties the bar, and the fills still pending are dropped.
     /// </summary>
     void OnTriggerExit(Collider other)
     {
-        fillParkingImage.fillAmount = 0;
+        if(other.tag.Equals("Player"))
+        {
+            StopCoroutine("FillImage");
+            fillParkingImage.fillAmount = 0;
+        }
     }
 
     IEnumerator FillImage()

@@ -23,7 +23,6 @@ public class mainMenuScript : MonoBehaviour
 		Loading.SetActive(false);
 		StartCoroutine(showAd(5f));
 		SoundManager.PlaySound(SoundManager.NameOfSounds.MainMenu);
-		StartCoroutine(showAd(5f));
 	}
 	public void play()
 	{

@@ -87,6 +87,9 @@ public class MissionTests : HostTest
 		Assert.Equal("LevelComplete", Music);
 		Assert.DoesNotContain("interstitial", output);
 		Assert.Equal("01 : 55", Text("Time").text);
+		// Pause stays on over the panel, and Resume must not let the countdown run out.
+		Play("click Pause", "click Resume", "wait 130");
+		Assert.Null(Find("LevelFail"));
 	}
 
 	[Fact]
@@ -155,7 +158,11 @@ public class MissionTests : HostTest
 		Play("click OK", "stay Parking2 Car 1");
 		Image bar = Find("ParkingBar2").GetComponent<Image>();
 		Assert.InRange(bar.fillAmount, 0.1f, 0.5f);
-		Play("exit Parking2 Car");
+		// A pedestrian, moved by code outside this project, walks out of the zone.
+		new GameObject("Pedestrian").AddComponent<Collider>();
+		Play("exit Parking2 Pedestrian");
+		Assert.NotEqual(0f, bar.fillAmount);
+		Play("exit Parking2 Car", "wait 1");
 		Assert.Equal(0f, bar.fillAmount);
 		Play("stay Parking2 Car 2.5");
 		Assert.Equal(1f, bar.fillAmount);
@@ -171,9 +178,9 @@ public class MissionTests : HostTest
 		Assert.NotNull(Find("DogControls"));
 		Assert.NotNull(Find("Main Camera"));
 		Assert.Equal(Game.vehicles[0].transform.Find("DogPosition").position, Find("Dog").transform.position);
-		Assert.Equal("01 : 55", Text("Time1").text);
+		Assert.Equal("01 : 54", Text("Time1").text);
 		Play("wait 3");
-		Assert.Equal("01 : 52", Text("Time1").text);
+		Assert.Equal("01 : 51", Text("Time1").text);
 	}
 
 	[Fact]
@@ -312,9 +319,14 @@ public class MissionTests : HostTest
 		Assert.Null(Find("Dummy Enemy"));
 		Assert.Equal(Find("PlayerPosition4").transform.position, Find("Player Body").transform.position);
 		Assert.True(Find("Weapons").GetComponent<PlayerWeapons>().cameraToggleState);
-		Play("wait 2");
+		// The car stays parked in the zone while the FPS kit walks the player on.
+		Transform body = Find("Player Body").transform;
+		body.position = body.position + new Vector3(0, 0, 5);
+		Vector3 walked = body.position;
+		Play("stay Parking4 Car 2");
+		Assert.Equal(walked, body.position);
 		Assert.False(Find("Weapons").GetComponent<PlayerWeapons>().cameraToggleState);
-		Play("wait 1.1");
+		Play("stay Parking4 Car 1.1");
 		Assert.Equal("Take down the robbers. They are heavily armed and very dangerous.", Text("ObjectiveText").text);
 		Play("click OK", "send GamePlay KillCount", "send GamePlay KillCount", "send GamePlay KillCount", "send GamePlay KillCount");
 		Assert.NotNull(Find("LevelComplete"));
