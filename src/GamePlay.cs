@@ -344,10 +344,10 @@ public class GamePlay : MonoBehaviour
 		Time.timeScale = 1;
 		pausePanel.SetActive(false);
 		stopTimer = false;
-		RCC_Camera hey = FindObjectOfType<RCC_Camera>();
-		if (hey != null)
+		RCC_Camera rccCamera = FindObjectOfType<RCC_Camera>();
+		if (rccCamera != null)
 		{
-			if (hey.gameObject.active && !stopTimer)
+			if (rccCamera.gameObject.active && !stopTimer)
 			{
 				SoundManager.PlaySound(SoundManager.NameOfSounds.PoliceSiren);
 			}
