@@ -28,12 +28,12 @@ public class StartCam2 : MonoBehaviour {
 		mobilePhone.SetActive(true);
 		skipButton.SetActive(true);
 
-		GamePlay auto_script = FindObjectOfType<GamePlay>();
-        if (auto_script != null)
+		GamePlay gamePlay = FindObjectOfType<GamePlay>();
+        if (gamePlay != null)
         {
             // Passes this scene's skippable objects to GamePlay; nothing is passed when there is
             // no GamePlay in the scene.
-            auto_script.toSkip = toSkip;
+            gamePlay.toSkip = toSkip;
         }
         // Turns the girl to the calling pose before the animation plays.
         girl.transform.transform.rotation = girlPositionCalling.transform.rotation;

@@ -28,10 +28,10 @@ public class StartCamLvl2 : MonoBehaviour {
 		skipButton.SetActive(true);
 		mobilePhone.SetActive(true);
 
-		GamePlay auto_script = FindObjectOfType<GamePlay>();
-        if (auto_script != null)
+		GamePlay gamePlay = FindObjectOfType<GamePlay>();
+        if (gamePlay != null)
         {
-            auto_script.toSkip = toSkip;
+            gamePlay.toSkip = toSkip;
         }
 		
 		StartCoroutine(StartConversation());
