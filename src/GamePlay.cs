@@ -198,10 +198,8 @@ public class GamePlay : MonoBehaviour
 		// 0 is still shown. The fail panel appears one tick later, when the count reaches -1.
 		while (totalTime >= 0)
 		{
-			minutes = 0;
 			minutes = totalTime / 60;
-			seconds = 0;
-			seconds = seconds + (totalTime % 60);
+			seconds = totalTime % 60;
 			// Seconds under 10 get a leading zero, so 65 is shown as "01 : 05".
 			if (seconds < 10)
 			{
