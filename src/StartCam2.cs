@@ -36,7 +36,7 @@ public class StartCam2 : MonoBehaviour {
             gamePlay.toSkip = toSkip;
         }
         // Turns the girl to the calling pose before the animation plays.
-        girl.transform.transform.rotation = girlPositionCalling.transform.rotation;
+        girl.transform.rotation = girlPositionCalling.transform.rotation;
 		StartCoroutine(StartConversation());
 		startCamera3.SetActive(false);
 	}
