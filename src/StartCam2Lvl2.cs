@@ -67,7 +67,7 @@ public class StartCam2Lvl2 : MonoBehaviour {
 		playerCamera.SetActive(true);
 		controlsPanel.SetActive(true);
 		// newVehicle is only read after Spawn has run.
-		rccDemoScript.GetComponent<RCC_Demo>().Spawn();
+		rccDemoScript.Spawn();
 
 		miniMap.GetComponent<MapCanvasController>().playerTransform = rccDemoScript.newVehicle.transform;
 

@@ -60,7 +60,7 @@ public class StartCam3 : MonoBehaviour {
 		playerCamera.SetActive(true);
 		controlsPanel.SetActive(true);
 		// Spawn must run before the minimap line, which reads newVehicle.
-		rccDemoScript.GetComponent<RCC_Demo>().Spawn();
+		rccDemoScript.Spawn();
 		robberCar.GetComponent<MapMarker>().enabled = true;
 		miniMap.SetActive(true);
 		miniMap.GetComponent<MapCanvasController>().playerTransform = rccDemoScript.newVehicle.transform;
