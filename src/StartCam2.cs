@@ -9,7 +9,7 @@ public class StartCam2 : MonoBehaviour {
 
 	bool startScene;
 	bool endScene;
-	// Start camera of Third level
+	// Third start camera of the first level
 	public GameObject startCamera3;
 	public GameObject fadeControl;
 	public GameObject girl;
